@@ -1,5 +1,4 @@
 using Microsoft.Extensions.Configuration;
-using Welrodex.Helpers;
 using Welrodex.Model;
 namespace Welrodex.Model.Services
 {
@@ -457,7 +456,7 @@ namespace Welrodex.Model.Services
                         Decimals = 18,
                         IsNative = true
                     },
-                    BlockExplorerUrls = new[] { "https://scrollscan.com" },
+                    BlockExplorerUrls = new[] { "https://scrollscan.com/" },
                 })
                 {
                     Tix = "0xABD5F9cFB2C796Bbd1647023ee2BEA74B23bf672",
