@@ -31,6 +31,8 @@ public class Network
 
 	[JsonIgnore] public string AccountSubDir { get; set; }
 
+	[JsonIgnore] public string TransactionSubDir { get; set; }
+
 	public string Tix { get; set; }
 
 	public string Deployer { get; set; }
@@ -64,7 +66,7 @@ public class Network
 
 	public string CreateTransactionUrl( string find )
 	{
-		return Details.BlockExplorerUrls.First() + ( AccountSubDir ?? "tx/" ) + find;
+		return Details.BlockExplorerUrls.First() + ( TransactionSubDir ?? "tx/" ) + find;
 	}
 
 	public string GetTopUpLink()

@@ -25,6 +25,7 @@ public class NetworkServiceTests
 		Assert.Equal( "ScrollTestnet", service.GetNetworkById( "0x8274f" )!.Name );
 		Assert.Null( service.GetNetwork( missing ) );
 		Assert.Equal( 22, service.GetAllNetworks().Count );
+		Assert.All( service.GetAllNetworks(), x => Assert.Equal( x.Name, $"{x.Blockchain}{x.Kind}" ) );
 	}
 
 	[Fact]

@@ -20,6 +20,7 @@ public class NetworkTests
 		var polygon = service.GetNetwork( "PolygonMainnet" )!;
 
 		Assert.Equal( "https://polygonscan.com/tx/0x1", polygon.CreateTransactionUrl( "0x1" ) );
+		Assert.Equal( "https://explorer.mainnet.near.org/transactions/0x1", service.GetNetwork( "NearMainnet" )!.CreateTransactionUrl( "0x1" ) );
 		Assert.Equal( "https://near.social/#/mob.near/widget/ProfilePage?accountId=bob.near",
 			service.GetNetwork( "NearMainnet" )!.GetProfileUrl( "bob.near" ) );
 		Assert.Null( polygon.GetTopUpLink() );

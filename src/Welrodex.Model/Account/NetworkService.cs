@@ -36,6 +36,7 @@ namespace Welrodex.Model.Services
                 {
                     Tix = "",
                     AccountSubDir = "accounts/",
+                    TransactionSubDir = "transactions/",
                     WalletUrl = "https://wallet.testnet.near.org/",
                     HelperUrl = "https://helper.testnet.near.org/",
                     SocialWeb = "https://test.near.social/#/exampleuser/widget/ProfileLine?accountId=",
@@ -61,6 +62,7 @@ namespace Welrodex.Model.Services
                 {
                     Tix = "",
                     AccountSubDir = "accounts/",
+                    TransactionSubDir = "transactions/",
                     WalletUrl = "https://wallet.mainnet.near.org/",
                     HelperUrl = "https://helper.mainnet.near.org/",
                     SocialWeb = "https://near.social/#/mob.near/widget/ProfilePage?accountId=",
@@ -312,7 +314,7 @@ namespace Welrodex.Model.Services
                     Deployer = "0xb0a78C95b08319c470e0e2D856b3efb29f17e830",
                     Version = 2,
                     Blockchain = Blockchain.Taraxa,
-                    Kind = BlockchainKind.Testnet,
+                    Kind = BlockchainKind.Mainnet,
                     TopUpUrl = "https://testnet.explorer.taraxa.io/faucet/"
                 },
                 new Network("AuroraTestnet", new NetworkDetails
@@ -463,7 +465,7 @@ namespace Welrodex.Model.Services
                     Deployer = "0xBE1B2722cBC114299C2C15F2dc57D362a7681575",
                     Version = 2,
                     Blockchain = Blockchain.Scroll,
-                    Kind = BlockchainKind.Testnet
+                    Kind = BlockchainKind.Mainnet
                 },
                 new Network("EvmosTestnet", new NetworkDetails
                 {
@@ -481,6 +483,7 @@ namespace Welrodex.Model.Services
                 })
                 {
                     Tix = "0x865e1aeaD8e6e0fE4cF72bd670DCD768368a8d8e",
+                    Blockchain = Blockchain.Evmos,
                     Kind = BlockchainKind.Testnet
                 },
                 new Network("BinanceTestnet", new NetworkDetails
