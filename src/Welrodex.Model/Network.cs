@@ -59,14 +59,14 @@ public class Network
 	[JsonPropertyName("alchemyIdentifier"), JsonIgnoreIfDefault]
 	public string AlchemyIdentifier { get; set; }
 
-	public string CreateExplorerUrl( string find )
+	public string CreateExplorerUrl( string address )
 	{
-		return Details.BlockExplorerUrls.First() + ( AccountSubDir ?? "address/" ) + find;
+		return Details.BlockExplorerUrls.First() + ( AccountSubDir ?? "address/" ) + address;
 	}
 
-	public string CreateTransactionUrl( string find )
+	public string CreateTransactionUrl( string hash )
 	{
-		return Details.BlockExplorerUrls.First() + ( TransactionSubDir ?? "tx/" ) + find;
+		return Details.BlockExplorerUrls.First() + ( TransactionSubDir ?? "tx/" ) + hash;
 	}
 
 	public string GetTopUpLink()
