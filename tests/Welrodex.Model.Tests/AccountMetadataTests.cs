@@ -10,7 +10,7 @@ public class AccountMetadataTests
 
 		Assert.Equal( "bob.testnet", metadata.GetAddress( BlockchainKind.Testnet ) );
 		Assert.Equal( "", metadata.GetAddress( BlockchainKind.Mainnet ) );
-		Assert.Equal( "PolygonMainnet", metadata.GetIsland( BlockchainKind.Mainnet ) );
+		Assert.Equal( "PolygonMainnet", metadata.GetNetworkName( BlockchainKind.Mainnet ) );
 		Assert.Equal( "Not deployed", metadata.GetDeploymentKindSummary() );
 
 		metadata.IsDeployed = true;

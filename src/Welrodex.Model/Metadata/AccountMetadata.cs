@@ -48,7 +48,7 @@ public class AccountMetadata:MetadataBase
 
 	private DateTimeOffset? _deployedAt;
 
-	public string GetIsland( BlockchainKind kind )
+	public string GetNetworkName( BlockchainKind kind )
 	{
 		return SelectedChain.ToString() + kind.ToString();
 	}
