@@ -534,8 +534,7 @@ namespace Welrodex.Model.Services
 
         public IList<string> GetGasPolicies()
         {
-            var policies = _networks.Values.Where(x => !string.IsNullOrWhiteSpace(x.GasPolicy)).Select(x => x.GasPolicy).ToList();
-            return policies;
+            return _networks.Values.Where(x => !string.IsNullOrWhiteSpace(x.GasPolicy)).Select(x => x.GasPolicy).ToList();
         }
 
         public Network? GetNetworkById(string? chainId)
