@@ -559,10 +559,10 @@ namespace Welrodex.Model.Services
                 throw new Exception("Currencies not configured");
             }
 
-            if (_erc20Tokens.TryGetValue(key, out var token))
+            if (_erc20Tokens.TryGetValue(key, out var tokens))
             {
                 currencies.AddRange(
-                    token.Split(";")
+                    tokens.Split(";")
                     .Select(token =>
                     {
                         var tokenParts = token.Split(":");
